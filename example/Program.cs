@@ -59,7 +59,7 @@ public static class Program
 		switch (w[0])
 		{
 			case "help": Console.WriteLine(help); break;
-			case "load": Application.LoadLevel(w[1]); Engine.Frame(); break;
+			case "load": Engine.LoadNow(w[1]); Engine.Frame(); break;
 			case "wait": Engine.Run(float.Parse(w[1])); break;
 			case "key": Engine.keysDown.Add(Key(w[1])); Engine.Frame(); break;
 			case "hold":

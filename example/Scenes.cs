@@ -66,7 +66,7 @@ public static class Scenes
 
 	static void Cam(float z = -10)
 	{
-		GameObject cam = Obj("Main Camera", -640, -400, z);
+		GameObject cam = Obj("MainCamera", -640, -400, z);
 		cam.tag = "MainCamera";
 		cam.AddComponent<Camera>();
 	}
@@ -190,10 +190,13 @@ public static class Scenes
 	static void Settings()
 	{
 		Cam();
-		string[] names = { "settingsBG", "production", "Mgames", "settingsTitle", "timuzlogo", "stuntmania", "G+", "web", "mute", "copyright", "reset", "FB", "twitter" };
+		string[] names = { "settingsBG", "production", "settingsTitle", "timuzlogo", "stuntmania", "G+", "web", "copyright", "FB", "twitter" };
 		for (int i = 0; i < names.Length; i++)
-			Gui(names[i], 0.05f * i, -0.3f, 100, 50);
+			Gui(names[i], 0.05f * i, 0.3f, 100, 50);
+		Gui("reset", 0.28f, -0.3f, 128, 71);
+		Gui("mute", 0.4f, -0.3f, 128, 71);
 		Gui("home", 0.52f, -0.3f, 128, 71);
+		Gui("Mgames", 0.64f, -0.3f, 128, 71);
 		Obj("SettingsControl", 0, 0).AddComponent<settings>().selectedOverColor = new Color(1, 0.8f, 0, 1);
 	}
 

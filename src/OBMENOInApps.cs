@@ -24,7 +24,7 @@ public class OBMENOInApps : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-
+        GoogleIABManager.purchaseSucceededEvent += purchaseSucessEvent;
     }
 
     

@@ -123,7 +123,6 @@ public class SelectCar : MonoBehaviour
 						clickCount<7)
 					   {
 							clickCount=clickCount+1;
-							clickCount = 1;
 							iTween.MoveTo(Bikes,iTween.Hash("x",clickCount * -increase,"time",.5f));
 					   }
 				}
@@ -133,7 +132,7 @@ public class SelectCar : MonoBehaviour
 					if(clickCount < 1)
 					iTween.MoveTo(Bikes,iTween.Hash("x",(clickCount * increase),"time",.1f));
 					else
-					iTween.MoveTo(Bikes,iTween.Hash("x",Bikes.transform.position.x - increase,"time",.1f));
+					iTween.MoveTo(Bikes,iTween.Hash("x",Bikes.transform.position.x + increase,"time",.1f));
 				}
 			}
 		}

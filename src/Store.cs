@@ -36,8 +36,6 @@ public class Store : MonoBehaviour
 
 	void Start ()
 	{
-		checkLocks();
-
 		string encodedPublicKey = "YOUR_BILLING_PUBLIC_KEY";
 
 		onTimeclick = false;
@@ -92,6 +90,7 @@ public class Store : MonoBehaviour
 		lockTex3 = GameObject.Find ("lock3").guiTexture;
 		guiControl.buttoncalculations(lockTex3.gameObject.guiTexture.pixelInset.width,lockTex3.gameObject.guiTexture.pixelInset.height, 1280F, 480F);
 		lockTex3.pixelInset = new Rect (0, 0, Screen.width / guiControl.ydashval, Screen.width/guiControl.zval);
+		checkLocks();
 
 		#endregion
 

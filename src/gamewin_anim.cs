@@ -112,9 +112,7 @@ public class gamewin_anim : MonoBehaviour
         
 
 
-        // Exactly 30 or 120 seconds matches no branch, so levelscore and timebonus keep their
-        // earlier values, which are 0 on the first call.
-        if (_totalSecs > 30 && _totalSecs < 120)
+        if (_totalSecs >= 30 && _totalSecs <= 120)
         {
             levelscore = 200;
             timebonus = 200;

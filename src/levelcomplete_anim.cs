@@ -179,9 +179,7 @@ public class levelcomplete_anim : MonoBehaviour
 
 
 
-        // At exactly 30 or 120 seconds no branch runs and both scores stay at their earlier
-        // values.
-        if (_totalSecs > 30 && _totalSecs < 120)
+        if (_totalSecs >= 30 && _totalSecs <= 120)
         {
             levelscore = 200;
             timebonus = 200;

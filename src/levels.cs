@@ -6,12 +6,12 @@ using UnityEngine;
 public class levels : MonoBehaviour {
 	
 	/// <summary>
-	/// Never assigned here, so it stays 0 and only level 1 opens unless it is set elsewhere.
+	/// The saved count of unlocked levels, read when the picker starts.
 	/// </summary>
 	int levelcompletecheck1;
 	
 	void Start () {
-		
+		levelcompletecheck1 = PlayerPrefs.GetInt(gameEnum.LevelsUnlocked);
 	}
 	
 	// Update is called once per frame

@@ -57,8 +57,9 @@ public class multi : MonoBehaviour {
 					rotating = true;
 				}
 			} 
-			else if (touch.phase == TouchPhase.Began && rotating) 
+			else if (touch.phase == TouchPhase.Moved && rotating) 
 			{
+				guiMouse = new Vector2(touch.position.x, Screen.height - touch.position.y);
 				Vector2 mouseVector = guiMouse - pivot;
 				angle = (Mathf.Atan2(mouseVector.y, mouseVector.x) - initialMouseAngle) * Mathf.Rad2Deg;
 				print("value of angle"+angle);

@@ -24,9 +24,7 @@ public static class Program
 	public static void Main(string[] args)
 	{
 		TextReader input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
-		Scenes.Register();
-		Engine.Build(Scenes.FirstScene);
-		Engine.LoadNow("Menu");
+		Start();
 		Status();
 		string line;
 		while ((line = input.ReadLine()) != null)
@@ -39,7 +37,7 @@ public static class Program
 				break;
 			try
 			{
-				Run(line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+				Run(line);
 			}
 			catch (Exception e)
 			{
@@ -54,8 +52,19 @@ public static class Program
 		Console.WriteLine("[scene " + Application.loadedLevelName + " | state " + GameControl.buttonclicked + "]");
 	}
 
-	static void Run(string[] w)
+	/// <summary>
+	/// Builds the first scene and loads Menu.
+	/// </summary>
+	public static void Start()
 	{
+		Scenes.Register();
+		Engine.Build(Scenes.FirstScene);
+		Engine.LoadNow("Menu");
+	}
+
+	public static void Run(string line)
+	{
+		string[] w = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		switch (w[0])
 		{
 			case "help": Console.WriteLine(help); break;
@@ -84,7 +93,8 @@ public static class Program
 				break;
 			case "collide":
 				Find(w[1]).SendMessage("OnCollisionEnter", new Collision { collider = Body(w[2]) });
-				Find(w[2]).SendMessage("OnCollisionEnter", new Collision { collider = Body(w[1]) });
+				if (Find(w[1]).GetComponent<Collider>() != null)
+					Find(w[2]).SendMessage("OnCollisionEnter", new Collision { collider = Body(w[1]) });
 				Engine.Frame();
 				break;
 			case "enter":
@@ -151,7 +161,7 @@ public static class Program
 	/// <summary>
 	/// An object by name, active ones first.
 	/// </summary>
-	static GameObject Find(string name)
+	public static GameObject Find(string name)
 	{
 		GameObject found = GameObject.Find(name) ?? Engine.objects.Find(go => go.name == name);
 		if (found == null)

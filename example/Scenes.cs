@@ -216,6 +216,7 @@ public static class Scenes
 
 		GameObject truck = Obj("truck", 0, 0, 200);
 		truck.AddComponent<Rigidbody>();
+		truck.AddComponent<Collider>();
 		GameObject reverse = Child("reversecamera", truck, 0, 50, 190);
 		reverse.AddComponent<Camera>();
 		reverse.SetActive(false);
@@ -256,7 +257,7 @@ public static class Scenes
 		touchWheel.AddComponent<multi>().texture = Tex("wheel");
 		Sprite("Drive", 450, -300).transform.localScale = new Vector3(80, 80, 1);
 		Sprite("brake", 300, -300).transform.localScale = new Vector3(80, 80, 1);
-		Sprite("Gear", -450, -100).transform.localScale = new Vector3(80, 80, 1);
+		Sprite("Gear", -450, 250).transform.localScale = new Vector3(80, 80, 1);
 
 		for (int i = 1; i <= 2; i++)
 		{

@@ -166,10 +166,10 @@ public class JobTests : Play
 	[Fact]
 	public void J09_BuyTruckWithScore()
 	{
-		PlayerPrefs.SetInt(gameEnum.Score, 9500);
+		PlayerPrefs.SetInt(gameEnum.Score, 3500);
 		Start("TruckSelection");
-		Run("click truck5BUY");
-		Assert.Equal("true", PlayerPrefs.GetString(gameEnum.Truck5UnLocked));
+		Run("click truck2BUY");
+		Assert.Equal("true", PlayerPrefs.GetString(gameEnum.Truck2UnLocked));
 		Assert.Equal(500, PlayerPrefs.GetInt(gameEnum.Score));
 	}
 

@@ -55,11 +55,11 @@ public class RuleTests : Play
 	[Fact]
 	public void ShortScoreBuysNothing()
 	{
-		PlayerPrefs.SetInt(gameEnum.Score, 2999);
+		PlayerPrefs.SetInt(gameEnum.Score, 8999);
 		Start("TruckSelection");
-		Run("click truck2BUY");
-		Assert.Equal("", PlayerPrefs.GetString(gameEnum.Truck2UnLocked));
-		Assert.Equal(2999, PlayerPrefs.GetInt(gameEnum.Score));
+		Run("click truck5BUY");
+		Assert.Equal("", PlayerPrefs.GetString(gameEnum.Truck5UnLocked));
+		Assert.Equal(8999, PlayerPrefs.GetInt(gameEnum.Score));
 	}
 
 	static void UnlockTrucks(int last)
@@ -125,7 +125,7 @@ public class RuleTests : Play
 		Run("set GameControl GameControl.helpCounter 5", "hold UpArrow");
 		Assert.True(Find("ForwardGearHelp").activeSelf);
 		Assert.Equal(6, GameControl.SharedInstance.helpCounter);
-		Run("set GameControl GameControl.helpCounter 7", "hold UpArrow");
+		Run("set GameControl GameControl.helpCounter 7", "press 1130 100", "release");
 		Assert.True(Find("BrakeHelp").activeSelf);
 		Assert.Equal(8, GameControl.SharedInstance.helpCounter);
 		Run("hold DownArrow");

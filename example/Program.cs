@@ -92,9 +92,10 @@ public static class Program
 				Engine.Frame();
 				break;
 			case "collide":
-				Find(w[1]).SendMessage("OnCollisionEnter", new Collision { collider = Body(w[2]) });
-				if (Find(w[1]).GetComponent<Collider>() != null)
-					Find(w[2]).SendMessage("OnCollisionEnter", new Collision { collider = Body(w[1]) });
+				GameObject a = Find(w[1]);
+				a.SendMessage("OnCollisionEnter", new Collision { collider = Body(w[2]) });
+				if (a.GetComponent<Collider>() != null)
+					Find(w[2]).SendMessage("OnCollisionEnter", new Collision { collider = a.GetComponent<Collider>() });
 				Engine.Frame();
 				break;
 			case "enter":
@@ -102,9 +103,11 @@ public static class Program
 				Engine.Frame();
 				break;
 			case "stay":
-				for (float t = 0; t < (w.Length > 3 ? float.Parse(w[3]) : Engine.frameTime) - 0.0001f; t += Engine.frameTime)
+				GameObject trigger = Find(w[1]);
+				Collider other = Body(w[2]);
+				for (int i = 0; i < (w.Length > 3 ? Mathf.RoundToInt(float.Parse(w[3]) / Engine.frameTime) : 1); i++)
 				{
-					Find(w[1]).SendMessage("OnTriggerStay", Body(w[2]));
+					trigger.SendMessage("OnTriggerStay", other);
 					Engine.Frame();
 				}
 				break;
@@ -200,7 +203,7 @@ public static class Program
 	static string Text(object value)
 	{
 		if (value is UnityEngine.Object)
-			return value == null || (UnityEngine.Object)value == null ? "null" : ((UnityEngine.Object)value).name;
+			return (UnityEngine.Object)value == null ? "null" : ((UnityEngine.Object)value).name;
 		if (value is Array)
 			return "[" + string.Join(", ", ((Array)value).Cast<object>().Select(Text)) + "]";
 		return value == null ? "null" : value.ToString();

@@ -126,7 +126,7 @@ public class SelectCar : MonoBehaviour
 							iTween.MoveTo(Bikes,iTween.Hash("x",clickCount * -increase,"time",.5f));
 					   }
 				}
-				if(hit.transform.name=="prev")
+				if(hit.transform.name=="prev" && clickCount > 0)
 				{
 					clickCount=clickCount-1;
 					if(clickCount < 1)

@@ -20,6 +20,7 @@ public class moveCarNow : MonoBehaviour {
 		startnow2=false;
 		startnow3=false;
 		startnow4=false;
+		startnow5=false;
 
 	}
 	

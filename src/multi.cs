@@ -47,7 +47,7 @@ public class multi : MonoBehaviour {
 			{
 				if(guiTexture.GetScreenRect().Contains(touch.position)) 
 				{
-					Vector2 mouseGuiPosition = Input.GetTouch(0).position;
+					Vector2 mouseGuiPosition = touch.position;
 					// Touch y counts up from the bottom and GUI y counts down from the top.
 					mouseGuiPosition.y = Screen.height - mouseGuiPosition.y;
 					Vector2 initialMouseVector = mouseGuiPosition - pivot;
@@ -61,7 +61,7 @@ public class multi : MonoBehaviour {
 			{
 				guiMouse = new Vector2(touch.position.x, Screen.height - touch.position.y);
 				Vector2 mouseVector = guiMouse - pivot;
-				angle = (Mathf.Atan2(mouseVector.y, mouseVector.x) - initialMouseAngle) * Mathf.Rad2Deg;
+				angle = Mathf.DeltaAngle(0, (Mathf.Atan2(mouseVector.y, mouseVector.x) - initialMouseAngle) * Mathf.Rad2Deg);
 				print("value of angle"+angle);
 			}
 			else if(touch.phase == TouchPhase.Ended)
@@ -70,15 +70,15 @@ public class multi : MonoBehaviour {
 				angle = k;
 				rotating = false;
 			}
-			
-			
-			Matrix4x4 rotationTemp = GUI.matrix;
-			
-			GUIUtility.RotateAroundPivot(angle, pivot);
-			GUI.DrawTexture(rect, texture);
-			
-			GUI.matrix = rotationTemp;
 		}
+			
+			
+		Matrix4x4 rotationTemp = GUI.matrix;
+		
+		GUIUtility.RotateAroundPivot(angle, pivot);
+		GUI.DrawTexture(rect, texture);
+		
+		GUI.matrix = rotationTemp;
 		
 	}
 	void Update()
@@ -99,9 +99,8 @@ public class multi : MonoBehaviour {
 				Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 				if(Physics.Raycast(ray,out hit2D))
 				{
-					// Accelerate is set by a touch that hits any collider while an object named
-					// "Drive" exists.
-					if (GameObject.Find("Drive"))
+					// Accelerate is set by a touch that hits the collider named "Drive".
+					if (hit2D.collider.name=="Drive")
 					{
 
 						if (Input.GetTouch(i).phase == TouchPhase.Began)

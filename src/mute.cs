@@ -17,8 +17,8 @@ public class mute : MonoBehaviour {
 	 void OnMouseDown()
 	 {
 	 		print("OnMouseDown");
-			// Only the exact string "false" mutes; a missing key or any other value unmutes.
-			if(PlayerPrefs.GetString("muteon")=="false")
+			// Any value but "true", a missing key included, is sound on, as in mute_sprite, so it mutes.
+			if(PlayerPrefs.GetString("muteon")!="true")
 		{				
 			mute1=true;
 			AudioListener.volume=0;

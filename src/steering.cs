@@ -58,8 +58,8 @@ public class steering : MonoBehaviour {
 		else if (Input.GetMouseButton (0) && rotating) {
 			Vector2 mouseMove = mousePos - pivot;
 			// Atan2 gives -π..π, so the difference can pass ±180 degrees when the drag crosses the
-			// left side of the pivot.
-			angle = (Mathf.Atan2 (mouseMove.y, mouseMove.x) - initialMouseAngle) * Mathf.Rad2Deg;
+			// left side of the pivot; DeltaAngle brings it back within ±180.
+			angle = Mathf.DeltaAngle (0, (Mathf.Atan2 (mouseMove.y, mouseMove.x) - initialMouseAngle) * Mathf.Rad2Deg);
 			print ("value of angle" + angle);
 		}
 		

@@ -110,6 +110,10 @@ public class JobTests : Play
 		Assert.Equal(1, AudioListener.volume);
 		Assert.Equal("soundon", Find("mute").GetComponent<SpriteRenderer>().sprite.name);
 		Assert.Equal("false", PlayerPrefs.GetString("muteon"));
+		PlayerPrefs.DeleteAll();
+		Run("click mute");
+		Assert.Equal(0, AudioListener.volume);
+		Assert.Equal("true", PlayerPrefs.GetString("muteon"));
 		PlayerPrefs.SetString("muteon", "true");
 		Run("load Menu");
 		Assert.Equal("soundoff", Find("mute").GetComponent<SpriteRenderer>().sprite.name);
@@ -288,22 +292,27 @@ public class JobTests : Play
 		Assert.Equal(90, steering.angle, 3);
 		Run("release");
 		Assert.Equal(0.1, steering.angle, 3);
+		Run("press 200 250", "drag 150 200");
+		Assert.Equal(-89.9, steering.angle, 3);
 	}
 
 	[Fact]
 	public void J18_TouchWheelAndFlags()
 	{
 		Start("LEVEL1");
-		Run("touch 1090 100 Began");
-		Assert.True(multi.isacc);
 		Run("touch 940 100 Began");
 		Assert.True(multi.isbrak);
+		Assert.False(multi.isacc);
+		Run("touch 1090 100 Began");
+		Assert.True(multi.isacc);
 		Run("touch 190 650 Stationary");
 		Assert.True(multi.isrev);
 		Run("wait 0.1");
 		Assert.False(multi.isacc || multi.isbrak || multi.isrev);
 		Run("touch 1000 250 Began", "touch 1060 200 Moved");
 		Assert.Equal(90, multi.angle, 3);
+		Run("touch 940 200 Moved");
+		Assert.Equal(-90, multi.angle, 3);
 	}
 
 	[Fact]
@@ -418,6 +427,8 @@ public class JobTests : Play
 		Assert.True(moveCarNow.startnow2);
 		Assert.False(moveCarNow.startnow3);
 		Assert.False(Find("trigger2").activeSelf);
+		Run("enter trigger5 sidecoliders", "load LEVEL1");
+		Assert.False(moveCarNow.startnow5);
 	}
 
 	[Fact]

@@ -209,7 +209,7 @@ public class RuleTests : Play
 	public void PagingStopsAtItsEnds()
 	{
 		Start("TruckSelection");
-		Run("click 180 325");
+		Run("click 180 325", "click prev");
 		Assert.Equal(0, SelectCar.clickCount);
 		for (int i = 0; i < 6; i++)
 			Run("click 1155 325");

@@ -178,6 +178,14 @@ namespace UnityEngine
 			return (float)Math.Atan2(y, x);
 		}
 
+		/// <summary>
+		/// The turn from current to target, within -180..180 degrees.
+		/// </summary>
+		public static float DeltaAngle(float current, float target)
+		{
+			return (float)Math.IEEERemainder(target - current, 360);
+		}
+
 		public static float Lerp(float a, float b, float t)
 		{
 			return a + (b - a) * Math.Max(0, Math.Min(1, t));

@@ -22,14 +22,14 @@ public class Drag : MonoBehaviour {
 	{
 		point = Camera.main.WorldToScreenPoint(gameObject.transform.position);
 		
-		offsetval = gameObject.transform.position - Camera.main.WorldToScreenPoint(new Vector3(Input.mousePosition.x , Input.mousePosition.y,  point.z));
+		offsetval = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x , Input.mousePosition.y,  point.z));
 	}
 	
 	void  OnMouseDrag ()
 	{
 		Vector3 temp = new Vector3(Input.mousePosition.x, Input.mousePosition.y , point.z);
 		Vector3 coord1 = Camera.main.ScreenToWorldPoint (temp) ;
-		gameObject.transform.position = coord1;
+		gameObject.transform.position = coord1 + offsetval;
 	}
 	void OnCollisionEnter(Collision col1)
 	{

@@ -315,6 +315,7 @@ public class multitouch : MonoBehaviour
                     newsmoothfollow.ResetTimer();
                     GameControl.SharedInstance.helpCounter = 9;
                     PlayerPrefs.SetInt("TutorialPlayed", 1);
+                    GameControl.SharedInstance.accelerateCounter = 0;
                 }
             }
         }

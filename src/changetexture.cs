@@ -79,17 +79,17 @@ public class changetexture : MonoBehaviour {
 		}
 		
 		if (Input.touches.Length > 0) {
-			for (int lol = 0; lol < Input.touchCount; lol++) {
-					if (gearset.guiTexture.HitTest(Input.GetTouch(lol).position)) {
-						if (Input.GetTouch (lol).phase == TouchPhase.Began) {
-							pos1 = Input.GetTouch (lol).position;
+			for (int i = 0; i < Input.touchCount; i++) {
+					if (gearset.guiTexture.HitTest(Input.GetTouch(i).position)) {
+						if (Input.GetTouch (i).phase == TouchPhase.Began) {
+							pos1 = Input.GetTouch (i).position;
 						}
-						if (Input.GetTouch (lol).phase == TouchPhase.Moved) {
+						if (Input.GetTouch (i).phase == TouchPhase.Moved) {
 							
 							
 							// Touch path: a 2-pixel move already shifts, and it is reapplied on
 							// every Moved frame while the finger stays on the gearset.
-							if (pos1.y - Input.GetTouch (lol).position.y >= 2 && !isright) {
+							if (pos1.y - Input.GetTouch (i).position.y >= 2 && !isright) {
 								
 								
 								if (PlayerPrefs.GetInt ("TutorialPlayed") == 1 || GameControl.SharedInstance.helpCounter >= 4)
@@ -112,7 +112,7 @@ public class changetexture : MonoBehaviour {
 								}
 							}
 							
-							if (pos1.y - Input.GetTouch (lol).position.y <= -2 && !isright) {
+							if (pos1.y - Input.GetTouch (i).position.y <= -2 && !isright) {
 								
 								if (PlayerPrefs.GetInt ("TutorialPlayed") == 1 || GameControl.SharedInstance.helpCounter >= 6)
 								{

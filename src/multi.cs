@@ -73,12 +73,12 @@ public class multi : MonoBehaviour {
 		}
 			
 			
-		Matrix4x4 rotationTemp = GUI.matrix;
+		Matrix4x4 backupMatrix = GUI.matrix;
 		
 		GUIUtility.RotateAroundPivot(angle, pivot);
 		GUI.DrawTexture(rect, texture);
 		
-		GUI.matrix = rotationTemp;
+		GUI.matrix = backupMatrix;
 		
 	}
 	void Update()
@@ -95,12 +95,12 @@ public class multi : MonoBehaviour {
 		{
 			for (int i=0;i<Input.touchCount;i++)
 			{
-				RaycastHit hit2D;
+				RaycastHit hit;
 				Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
-				if(Physics.Raycast(ray,out hit2D))
+				if(Physics.Raycast(ray,out hit))
 				{
 					// Accelerate is set by a touch that hits the collider named "Drive".
-					if (hit2D.collider.name=="Drive")
+					if (hit.collider.name=="Drive")
 					{
 
 						if (Input.GetTouch(i).phase == TouchPhase.Began)
@@ -109,13 +109,13 @@ public class multi : MonoBehaviour {
 						}
 					}
 				}
-				if (hit2D.collider != null && hit2D.collider.name=="brake")
+				if (hit.collider != null && hit.collider.name=="brake")
 				{
 					
 					if (Input.GetTouch(i).phase == TouchPhase.Began)
 						isbrak=true;
 				}
-				if(hit2D.collider != null && hit2D.collider.name=="Gear")
+				if(hit.collider != null && hit.collider.name=="Gear")
 				{
 					
 					// Gear sets isrev in any touch phase, while brake and accelerator react only

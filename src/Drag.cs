@@ -27,9 +27,7 @@ public class Drag : MonoBehaviour {
 	
 	void  OnMouseDrag ()
 	{
-		Vector3 temp = new Vector3(Input.mousePosition.x, Input.mousePosition.y , point.z);
-		Vector3 coord1 = Camera.main.ScreenToWorldPoint (temp) ;
-		gameObject.transform.position = coord1 + offsetval;
+		gameObject.transform.position = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, point.z)) + offsetval;
 	}
 	void OnCollisionEnter(Collision col1)
 	{

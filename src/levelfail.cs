@@ -124,13 +124,6 @@ public class levelfail : MonoBehaviour
 		if (Input.GetMouseButtonDown (0)) {//**** for detecting a press of Left Mouse button ****// 
 			MovementControl(Input.mousePosition);
 		}//top
-		// fl is reset to 1 every frame and one frame's deltaTime does not take it to zero, so the
-		// empty branch does not run.
-		float fl=1;
-		fl-=Time.deltaTime;
-		if(fl<=0)
-		{
-		}	
 	}//Update()
 	
 	void OnGUI()

@@ -65,9 +65,9 @@ public class multi : MonoBehaviour {
 				print("value of angle"+angle);
 			}
 			else if(touch.phase == TouchPhase.Ended)
-			{float k=0.1f;
+			{
 				// Any touch ending sets the wheel to 0.1 degrees, close to centre.
-				angle = k;
+				angle = 0.1f;
 				rotating = false;
 			}
 		}

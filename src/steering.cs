@@ -66,9 +66,8 @@ public class steering : MonoBehaviour {
 		// On mouse up make the knob stop
 		else if (Input.GetMouseButtonUp (0)) {
 			
-			float knobPoint = 0.1f;
 			// Release snaps the knob back to 0.1 degrees, not to exactly zero.
-			angle=knobPoint;
+			angle=0.1f;
 			
 			// Disable knob motion
 			rotating = false;

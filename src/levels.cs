@@ -8,10 +8,10 @@ public class levels : MonoBehaviour {
 	/// <summary>
 	/// The saved count of unlocked levels, read when the picker starts.
 	/// </summary>
-	int levelcompletecheck1;
+	int levelsUnlocked;
 	
 	void Start () {
-		levelcompletecheck1 = PlayerPrefs.GetInt(gameEnum.LevelsUnlocked);
+		levelsUnlocked = PlayerPrefs.GetInt(gameEnum.LevelsUnlocked);
 	}
 	
 	// Update is called once per frame
@@ -46,55 +46,55 @@ public class levels : MonoBehaviour {
 		if(GUI.Button(Level2, "LEVEL 2")){	
 			// Level N opens once the counter is at least N; the equality test adds nothing to the
 			// greater-than test.
-			if ((levelcompletecheck1 > 1) || (levelcompletecheck1 == 2)){
+			if ((levelsUnlocked > 1) || (levelsUnlocked == 2)){
 			Application.LoadLevel("LEVEL2");
 		}
 		}
 		
 		if(GUI.Button(Level3, "LEVEL 3")){	
-			if ((levelcompletecheck1 > 2) || (levelcompletecheck1 == 3)){
+			if ((levelsUnlocked > 2) || (levelsUnlocked == 3)){
 			Application.LoadLevel("LEVEL3");		
 		}
 		}
 		
 		if(GUI.Button(Level4, "LEVEL 4")){	
-			if ((levelcompletecheck1 > 3) || (levelcompletecheck1 == 4)){
+			if ((levelsUnlocked > 3) || (levelsUnlocked == 4)){
 			Application.LoadLevel("LEVEL4");	
 		}
 		}
 		
 		if(GUI.Button(Level5, "LEVEL 5")){	
-			if ((levelcompletecheck1 > 4) || (levelcompletecheck1 == 5)){
+			if ((levelsUnlocked > 4) || (levelsUnlocked == 5)){
 			Application.LoadLevel("LEVEL5");	
 		}
 		}
 		
 		if(GUI.Button(Level6, "LEVEL 6")){	
-			if ((levelcompletecheck1 > 5) || (levelcompletecheck1 == 6)){
+			if ((levelsUnlocked > 5) || (levelsUnlocked == 6)){
 			Application.LoadLevel("LEVEL6");
 		}
 		}
 		
 		if(GUI.Button(Level7, "LEVEL 7")){	
-			if ((levelcompletecheck1 > 6) || (levelcompletecheck1 == 7)){
+			if ((levelsUnlocked > 6) || (levelsUnlocked == 7)){
 			Application.LoadLevel("LEVEL7");	
 		}
 		}
 		
 		if(GUI.Button(Level8, "LEVEL 8")){	
-			if ((levelcompletecheck1 > 7) || (levelcompletecheck1 == 8)){
+			if ((levelsUnlocked > 7) || (levelsUnlocked == 8)){
 			Application.LoadLevel("LEVEL8");	
 		}
 		}
 		
 		if(GUI.Button(Level9, "LEVEL 9")){	
-			if ((levelcompletecheck1 > 8) || (levelcompletecheck1 == 9)){
+			if ((levelsUnlocked > 8) || (levelsUnlocked == 9)){
 			Application.LoadLevel("LEVEL9");	
 		}
 		}
 		
 		if(GUI.Button(Level10, "LEVEL 10")){	
-			if ((levelcompletecheck1 > 9) || (levelcompletecheck1 == 10)){
+			if ((levelsUnlocked > 9) || (levelsUnlocked == 10)){
 			Application.LoadLevel("LEVEL10");
 		}
 		}

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job of ../shared/jobs.md, run through the example as a player would.
+/// One test a job that the scripts offer a player, run through the example as a player would.
 /// </summary>
 public class JobTests : Play
 {
@@ -14,7 +14,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J01_BackKey()
+	public void BackKey()
 	{
 		Start("Menu");
 		Run("click settingsbtn", "key Escape");
@@ -43,7 +43,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J02_OneGameState()
+	public void OneGameState()
 	{
 		Start("Menu");
 		GameObject first = Find("GameControl");
@@ -54,7 +54,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J03_MainMenu()
+	public void MainMenu()
 	{
 		Start("Menu");
 		Assert.Equal("false", PlayerPrefs.GetString("muteon"));
@@ -74,7 +74,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J04_ScreenButtons()
+	public void ScreenButtons()
 	{
 		Start("Menu");
 		Run("click playbtn");
@@ -99,7 +99,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J05_Mute()
+	public void Mute()
 	{
 		Start("Menu");
 		Run("click mute");
@@ -121,7 +121,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J06_SteeringSide()
+	public void SteeringSide()
 	{
 		PlayerPrefs.SetString(Steersetting.SteerSelection, "Left");
 		Start("steeringselection");
@@ -138,7 +138,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J07_LevelPicker()
+	public void LevelPicker()
 	{
 		PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 3);
 		Start("levelselectionpage");
@@ -147,7 +147,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J08_TruckSelection()
+	public void TruckSelection()
 	{
 		Start("TruckSelection");
 		Run("load Menu", "load TruckSelection", "load Menu", "load TruckSelection");
@@ -168,7 +168,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J09_BuyTruckWithScore()
+	public void BuyTruckWithScore()
 	{
 		PlayerPrefs.SetInt(gameEnum.Score, 3500);
 		Start("TruckSelection");
@@ -178,7 +178,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J10_PurchaseRequests()
+	public void PurchaseRequests()
 	{
 		Start("Menu");
 		Run("click RemoveAdsBTN", "load TruckSelection", "click UnlockAllTrucksBTN", "load levelselectionpage", "click UnlockAllLevelsBTN");
@@ -194,7 +194,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J11_PurchaseDelivered()
+	public void PurchaseDelivered()
 	{
 		Start("Menu");
 		GoogleIABManager.purchaseSucceededEvent(new GooglePurchase { productId = Scenes.skus[3] });
@@ -204,7 +204,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J12_Store()
+	public void StoreScreen()
 	{
 		Screen.width = 640;
 		PlayerPrefs.SetString(gameConfigs.NoAdsDone, "true");
@@ -221,7 +221,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J13_Settings()
+	public void SettingsScreen()
 	{
 		Screen.width = 640;
 		Start("settingsnew");
@@ -235,7 +235,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J14_Loading()
+	public void LoadingScreen()
 	{
 		Loading.levelName = "TruckSelection";
 		Start("Loading");
@@ -247,7 +247,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J15_PedalsAndTutorial()
+	public void PedalsAndTutorial()
 	{
 		PlayerPrefs.SetString(Steersetting.SteerSelection, "Right");
 		selectedBikeData.selectedbike = "truck3";
@@ -270,7 +270,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J16_GearShift()
+	public void GearShift()
 	{
 		PlayerPrefs.SetInt("TutorialPlayed", 1);
 		Start("LEVEL1");
@@ -285,7 +285,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J17_KnobSteering()
+	public void KnobSteering()
 	{
 		Start("LEVEL1");
 		Run("press 200 250", "drag 250 200");
@@ -297,7 +297,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J18_TouchWheelAndFlags()
+	public void TouchWheelAndFlags()
 	{
 		Start("LEVEL1");
 		Run("touch 940 100 Began");
@@ -316,7 +316,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J19_CargoLost()
+	public void CargoLost()
 	{
 		Start("LEVEL1");
 		Run("collide cargo1 platform", "collide cargo1 platform");
@@ -326,7 +326,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J20_LevelComplete()
+	public void LevelComplete()
 	{
 		PlayerPrefs.SetInt(gameEnum.Score, 100);
 		PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 2);
@@ -362,7 +362,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J21_GameWon()
+	public void GameWon()
 	{
 		PlayerPrefs.SetInt(gameEnum.Score, 1000);
 		JControlledCar.timeseconds = 20;
@@ -377,7 +377,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J22_LevelFailTextures()
+	public void LevelFailTextures()
 	{
 		Screen.width = 640;
 		selectlevel.kkcurrentlevel = 3;
@@ -397,7 +397,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J23_LevelFailSprites()
+	public void LevelFailSprites()
 	{
 		Start("LevelFailed");
 		Run("wait 0.2");
@@ -411,7 +411,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J24_FallingStone()
+	public void FallingStone()
 	{
 		Start("LEVEL1");
 		Run("enter stonecollider sidecoliders");
@@ -420,7 +420,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J25_RoadTriggers()
+	public void RoadTriggers()
 	{
 		Start("LEVEL1");
 		Run("enter trigger2 sidecoliders");
@@ -432,7 +432,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J26_MapTrigger()
+	public void MapTrigger()
 	{
 		Start("LEVEL1");
 		float z = Find("truck").transform.position.z;
@@ -441,7 +441,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J27_Dragging()
+	public void Dragging()
 	{
 		Start("LEVEL1");
 		Run("press dragbox", "drag 600 600", "release");
@@ -453,7 +453,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J28_WheelOnTheGround()
+	public void WheelOnTheGround()
 	{
 		Start("LEVEL1");
 		Run("set wheelcollider WheelCollider.rpm 100", "wait 1");
@@ -467,7 +467,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void J29_ScrollingTexture()
+	public void ScrollingTexture()
 	{
 		Start("LEVEL1");
 		Run("wait 1");
